@@ -1,0 +1,74 @@
+namespace GarteRia.Drm.Pub {
+	using System;
+
+    /// <summary>
+    /// The description of wsd envelope component.
+    /// </summary>
+    /// <remarks>
+    /// The component has a layered structure to make a separation of 
+    /// technological elements.
+    /// </remarks>
+    /// <seealso cref="GarteRia.Drm.Pub.WsdEnvelopeImp" />
+    internal class WsdEnvelopeImp : WsdEnvelope {
+        /// <summary>
+        /// Native handle from Open; never zero, since Create rejects a zero handle before
+        /// construction.
+        /// </summary>
+        private readonly IntPtr Buddy;
+
+		/// <summary>
+		/// Open the WSD.
+		/// </summary>
+		/// <remarks>Returns null instead of throwing an exception.</remarks>
+        /// <param name="bytes">Data to be loaded.</param>
+		/// <param name="length">Byte length of data.</param>
+		/// <returns>The WsdEnvelope refernce.</returns>
+		public static WsdEnvelopeImp Create(byte[] bytes, int length) {
+            // The native call receives the managed array and the caller's length as given; the two
+            // are not compared here.
+            var b = BuddyInterop.Open(bytes, length);
+            // A zero handle means the open failed, so no wrapper is made and the finalizer never
+            // closes a zero handle.
+            return (b == IntPtr.Zero) ? null : new WsdEnvelopeImp(b);
+		}
+
+		/// <summary>
+		/// Initializes a new instance of the <see cref="GarteRia.Drm.Pub.WsdEnvelopeImp"/> class.
+		/// </summary>
+		/// <param name="handle">handle of buddy library.</param>
+		private WsdEnvelopeImp(IntPtr handle) {
+			// This object owns the handle from here on; only the finalizer releases it.
+			Buddy = handle;
+		}
+
+		/// <summary>
+		/// Finalizes an instance of the <see cref="WsdEnvelopeImp"/> class.
+		/// </summary>
+		~WsdEnvelopeImp() {
+			// The handle is closed only on finalization, so native memory lives until the garbage
+			// collector runs.
+			BuddyInterop.Close(Buddy);
+		}
+
+		/// <summary>
+        /// Gets the value of indivisual data
+		/// </summary>
+		/// <param name="entry">Offset of indibisual data</param>
+		/// <returns>Indivitual data</returns>
+		public string GetValue(int entry) {
+			return BuddyInterop.GetValue(Buddy, entry);
+		}
+
+        /// <summary>
+        /// Gets the length of body data
+        /// </summary>
+        public long BodyLength {
+            get {
+                // long.Parse throws on a null or non-numeric string, unlike Create, which signals
+                // failure with null.
+                return long.Parse(
+                    GetValue((int)BuddyInterop.Entry.bodyLength));
+            }
+        }
+	}
+}
