@@ -24,8 +24,10 @@ namespace GarteRia.Drm.Pub {
 		/// <param name="length">Byte length of data.</param>
 		/// <returns>The WsdEnvelope refernce.</returns>
 		public static WsdEnvelopeImp Create(byte[] bytes, int length) {
-            // The native call receives the managed array and the caller's length as given; the two
-            // are not compared here.
+            // A length past the end of the array would make the native call read beyond it.
+            if (length > (bytes?.Length ?? 0)) {
+                return null;
+            }
             var b = BuddyInterop.Open(bytes, length);
             // A zero handle means the open failed, so no wrapper is made and the finalizer never
             // closes a zero handle.
@@ -56,7 +58,10 @@ namespace GarteRia.Drm.Pub {
 		/// <param name="entry">Offset of indibisual data</param>
 		/// <returns>Indivitual data</returns>
 		public string GetValue(int entry) {
-			return BuddyInterop.GetValue(Buddy, entry);
+			var value = BuddyInterop.GetValue(Buddy, entry);
+			// Keeps this object, and so its handle, from being finalized while the native call runs.
+			GC.KeepAlive(this);
+			return value;
 		}
 
         /// <summary>

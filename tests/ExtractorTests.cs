@@ -24,6 +24,8 @@ namespace GarteRia.Drm.Pub.Tests {
             Assert.Null(Extractor.GetEnvelope(bytes, bytes.Length));
             Assert.Null(Extractor.GetMetadata(bytes, bytes.Length));
             Assert.Null(Extractor.ComposeMetadata(null));
+            var wsd = Wsd("contentName: x\n", "body");
+            Assert.Null(Extractor.GetEnvelope(wsd, wsd.Length + 1));
         }
 
         [Fact]
