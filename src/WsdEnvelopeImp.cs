@@ -14,7 +14,7 @@ namespace GarteRia.Drm.Pub {
         /// Native handle from Open; never zero, since Create rejects a zero handle before
         /// construction.
         /// </summary>
-        private readonly IntPtr Buddy;
+        private readonly IntPtr Handle;
 
 		/// <summary>
 		/// Open the WSD.
@@ -28,10 +28,10 @@ namespace GarteRia.Drm.Pub {
             if (length > (bytes?.Length ?? 0)) {
                 return null;
             }
-            var b = BuddyInterop.Open(bytes, length);
+            var handle = BuddyInterop.Open(bytes, length);
             // A zero handle means the open failed, so no wrapper is made and the finalizer never
             // closes a zero handle.
-            return (b == IntPtr.Zero) ? null : new WsdEnvelopeImp(b);
+            return (handle == IntPtr.Zero) ? null : new WsdEnvelopeImp(handle);
 		}
 
 		/// <summary>
@@ -40,7 +40,7 @@ namespace GarteRia.Drm.Pub {
 		/// <param name="handle">handle of buddy library.</param>
 		private WsdEnvelopeImp(IntPtr handle) {
 			// This object owns the handle from here on; only the finalizer releases it.
-			Buddy = handle;
+			Handle = handle;
 		}
 
 		/// <summary>
@@ -49,7 +49,7 @@ namespace GarteRia.Drm.Pub {
 		~WsdEnvelopeImp() {
 			// The handle is closed only on finalization, so native memory lives until the garbage
 			// collector runs.
-			BuddyInterop.Close(Buddy);
+			BuddyInterop.Close(Handle);
 		}
 
 		/// <summary>
@@ -58,7 +58,7 @@ namespace GarteRia.Drm.Pub {
 		/// <param name="entry">Offset of indibisual data</param>
 		/// <returns>Indivitual data</returns>
 		public string GetValue(int entry) {
-			var value = BuddyInterop.GetValue(Buddy, entry);
+			var value = BuddyInterop.GetValue(Handle, entry);
 			// Keeps this object, and so its handle, from being finalized while the native call runs.
 			GC.KeepAlive(this);
 			return value;
